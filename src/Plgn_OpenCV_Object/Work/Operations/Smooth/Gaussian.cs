@@ -1,0 +1,39 @@
+using System.ComponentModel;
+using Emgu.CV;
+using Emgu.CV.CvEnum;
+
+namespace Plgn_OpenCV_Object.Work.Operations.Smooth
+{
+    /// <summary>
+    /// This class reuses the blur property type and its default 5 by 5 kernel; the name
+    /// SmoothBlurOperationProperties is simply kept as it is.
+    /// </summary>
+    internal sealed class Gaussian
+    {
+        private class SmoothBlurOperationProperties
+        {
+            private int _coreWidth = 5;
+            private int _coreHeight = 5;
+
+            [Browsable(true)]
+            [Description("core width")]
+            [Category("core")]
+            [DisplayName("core width")]
+            public int CoreWidth { get => _coreWidth; set => _coreWidth = value; }
+            [Browsable(true)]
+            [Description("core_height")]
+            [Category("core")]
+            [DisplayName("core_height")]
+            public int CoreHeight { get => _coreHeight; set => _coreHeight = value; }
+        }
+
+        /// <summary>
+        /// A new object is created on every call, so property edits are never shared across
+        /// callers.
+        /// </summary>
+        public static object GetProperties()
+        {
+            return new SmoothBlurOperationProperties();
+        }
+    }
+}
