@@ -11,8 +11,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using XHE.Plugin.Activities;
-using XHE.Plugin.Attributes;
 using XHEPluginsCommon;
 using Microsoft.Win32;
 using System.Runtime.Versioning;
