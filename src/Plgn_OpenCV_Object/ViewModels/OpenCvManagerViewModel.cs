@@ -179,6 +179,8 @@ namespace Plgn_OpenCV_Object.ViewModels
 
 			foreach (var item in _lastSettingItems.Where(x => x.PropertyName == "inpath"))
 			{
+				item.SettingsOptions.DefaultValue = SourceImagePath;
+				Result[item.PropertyName] = SourceImagePath;
 			}
 		}
 
@@ -188,6 +190,8 @@ namespace Plgn_OpenCV_Object.ViewModels
 
 			foreach (var item in _lastSettingItems.Where(x => x.PropertyName == "outpath"))
 			{
+				item.SettingsOptions.DefaultValue = DestinationImagePath;
+				Result[item.PropertyName] = DestinationImagePath;
 			}
 		}
 
