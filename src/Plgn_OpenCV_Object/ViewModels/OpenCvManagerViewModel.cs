@@ -124,8 +124,9 @@ namespace Plgn_OpenCV_Object.ViewModels
 		{
 			ChooseFile(ref sourceImagePath);
 			// The field is passed by ref, which bypasses the generated setter, so the change
-			// notification has to be raised here.
+			// notification and the change handler have to be called here.
 			RaisePropertyChanged(new PropertyChangedEventArgs("SourceImagePath"));
+			OnSourceImagePathChanged();
 		}
 
 		[GenerateCommand]
@@ -133,6 +134,7 @@ namespace Plgn_OpenCV_Object.ViewModels
 		{
 			ChooseFile(ref destinationImagePath, false);
 			RaisePropertyChanged(new PropertyChangedEventArgs("DestinationImagePath"));
+			OnDestinationImagePathChanged();
 		}
 
 		[GenerateCommand]
