@@ -40,7 +40,7 @@ namespace OpenCV.Tests
 
             try { PluginTypes = typeof(Plgn_OpenCV_Object.Plgn_OpenCV_Object).Assembly.GetTypes(); }
             catch (ReflectionTypeLoadException e) { PluginTypes = e.Types.Where(t => t != null).ToArray(); }
-            Container = new CompositionContainer(new TypeCatalog(PluginTypes));
+            Container = new CompositionContainer(new TypeCatalog(PluginTypes), isThreadSafe: true);
             PluginBase._Connector = new PluginConnector { ScriptFolder = Folder };
         }
 
