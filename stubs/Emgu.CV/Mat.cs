@@ -44,6 +44,12 @@ namespace Emgu.CV
         public void Dispose() => Inner.Dispose();
     }
 
+    /// <summary>A matrix filled from an array, such as a filter kernel.</summary>
+    public class Matrix<TDepth> : Mat where TDepth : unmanaged
+    {
+        public Matrix(TDepth[,] data) : base(OpenCvSharp.Mat.FromArray(data)) { }
+    }
+
     public class Image<TColor, TDepth> : IDisposable where TColor : struct
     {
         private readonly OpenCvSharp.Mat _data;

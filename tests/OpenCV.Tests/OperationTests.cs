@@ -56,7 +56,7 @@ namespace OpenCV.Tests
             ["bilateral_filter"] = ("kernel_size=9 color_sigma=150 space_sigma=150", NearEdgeChanged),
             ["box_filter"] = ("depth=Cv8U width=5 height=5 x=-1 y=-1 normalize=true", NearEdgeChanged),
             ["sqr_box_filter"] = ("depth=Cv32F width=1 height=1 x=-1 y=-1 normalize=false", (i, o) => Assert.Equal(14 * 14, P(o, 31, 20).Item0)),
-            ["filter_2D"] = ("x=-1 y=-1 delta=0", (i, o) => Assert.Equal(White, P(o, 30, 20))),
+            ["filter_2D"] = ("x=-1 y=-1 delta=0", (i, o) => Assert.Equal(new Vec3b(0, 74, 184), P(o, 30, 20))), // 5 * (10,90,200) - 4 * (14,94,204)
             ["filter_speckles"] = ("new_val=0 max_speckle_size=200 max_diff=10", (i, o) =>
             {
                 Assert.Equal(1, o.Channels());

@@ -98,7 +98,8 @@ namespace Plgn_OpenCV_Object.ViewModels
 			{
 				_backs.Push(Image);
 			}
-			Image = System.Drawing.Image.FromFile(SourceImagePath).ToImageSource();
+			using var loaded = System.Drawing.Image.FromFile(SourceImagePath);
+			Image = loaded.ToImageSource();
 		}
 
 		[GenerateCommand]
@@ -171,7 +172,8 @@ namespace Plgn_OpenCV_Object.ViewModels
 			// has already been pushed onto the back stack.
 			if (File.Exists(outPath))
 			{
-				Image = System.Drawing.Image.FromFile(outPath).ToImageSource();
+				using var loaded = System.Drawing.Image.FromFile(outPath);
+				Image = loaded.ToImageSource();
 			}
 		}
 

@@ -99,7 +99,12 @@ namespace Plgn_OpenCV_Object.Work
         /// <param name="y">内核锚窗点的y坐标</param>
         /// <param name="delta">过滤器结果上的SCalars</param>
         /// <param name="borderType">过滤过程中推测的边界扩展方法. 不能为BORDER_WARP</param>
-        public static bool Filter2D(string inpath, string outpath, int x, int y, double delta, BorderType borderType) => Call(inpath, outpath, (xx, res) => CvInvoke.Filter2D(xx, res, xx, new Point(x, y), delta, borderType));
+        public static bool Filter2D(string inpath, string outpath, int x, int y, double delta, BorderType borderType) => Call(inpath, outpath, (xx, res) =>
+        {
+            // A 3x3 sharpening kernel: each pixel gains its difference from its four neighbours.
+            using var kernel = new Matrix<float>(new float[,] { { 0, -1, 0 }, { -1, 5, -1 }, { 0, -1, 0 } });
+            CvInvoke.Filter2D(xx, res, kernel, new Point(x, y), delta, borderType);
+        });
         /// <summary>
         /// FilterSpeckles 斑点过滤器
         /// 过滤视差图像中的斑点（小不一致区域）
@@ -376,7 +381,7 @@ namespace Plgn_OpenCV_Object.Work
         {
             // An existing output file is removed before processing. That way the final File.Exists
             // check only sees a file written by this call. If the delete throws an IOException, it
-            // is logged and processing goes on, so the later check may still find the old file.
+            // is logged and the call fails, as the old file would otherwise count as the result.
             if (File.Exists(outpath))
             {
                 try
@@ -386,6 +391,7 @@ namespace Plgn_OpenCV_Object.Work
                 catch (IOException ex)
                 {
                     XHEPluginsCommon.Tools.LoggerHelper.LogError(ex, "");
+                    return false;
                 }
             }
 
