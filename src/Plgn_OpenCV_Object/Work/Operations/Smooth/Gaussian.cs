@@ -5,12 +5,12 @@ using Emgu.CV.CvEnum;
 namespace Plgn_OpenCV_Object.Work.Operations.Smooth
 {
     /// <summary>
-    /// This class reuses the blur property type and its default 5 by 5 kernel; the name
-    /// SmoothBlurOperationProperties is simply kept as it is.
+    /// This holds only property-grid settings for the Gaussian operation, with the same default
+    /// 5 by 5 kernel as the blur operation.
     /// </summary>
     internal sealed class Gaussian
     {
-        private class SmoothBlurOperationProperties
+        private class SmoothGaussianOperationProperties
         {
             private int _coreWidth = 5;
             private int _coreHeight = 5;
@@ -33,7 +33,7 @@ namespace Plgn_OpenCV_Object.Work.Operations.Smooth
         /// </summary>
         public static object GetProperties()
         {
-            return new SmoothBlurOperationProperties();
+            return new SmoothGaussianOperationProperties();
         }
     }
 }
