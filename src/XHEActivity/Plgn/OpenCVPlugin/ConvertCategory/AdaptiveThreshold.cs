@@ -20,27 +20,21 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(AdaptiveThreshold))]
         [LocalizedDisplayName("Inpath", typeof(AdaptiveThreshold))]
         [LocalizedDescription("Description_Inpath", typeof(AdaptiveThreshold))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Inpath { get; set; }
 
         [LocalizedPluginDisplayName("plugin_display_name", typeof(AdaptiveThreshold))]
         [LocalizedCategory("Main", typeof(AdaptiveThreshold))]
         [LocalizedDisplayName("Outpath", typeof(AdaptiveThreshold))]
         [LocalizedDescription("Description_Outpath", typeof(AdaptiveThreshold))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Outpath { get; set; }
 
         [LocalizedPluginDisplayName("plugin_display_name", typeof(AdaptiveThreshold))]
         [LocalizedCategory("Main", typeof(AdaptiveThreshold))]
         [LocalizedDisplayName("MaxValue", typeof(AdaptiveThreshold))]
         [LocalizedDescription("Description_MaxValue", typeof(AdaptiveThreshold))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<double> MaxValue { get; set; }
 
         /// <summary>
@@ -51,9 +45,7 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(AdaptiveThreshold))]
         [LocalizedDisplayName("AdaptiveThresholdType", typeof(AdaptiveThreshold))]
         [LocalizedDescription("Description_AdaptiveThresholdType", typeof(AdaptiveThreshold))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<AdaptiveThresholdType> AdaptiveThresholdType { get; set; }
 
         /// <summary>
@@ -64,9 +56,7 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(AdaptiveThreshold))]
         [LocalizedDisplayName("ThresholdType", typeof(AdaptiveThreshold))]
         [LocalizedDescription("Description_ThresholdType", typeof(AdaptiveThreshold))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
 
         public InArgument<ThresholdType> ThresholdType { get; set; }
 
@@ -78,9 +68,7 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(AdaptiveThreshold))]
         [LocalizedDisplayName("BlockSize", typeof(AdaptiveThreshold))]
         [LocalizedDescription("Description_BlockSize", typeof(AdaptiveThreshold))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<int> BlockSize { get; set; }
 
         /// <summary>
@@ -90,9 +78,7 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(AdaptiveThreshold))]
         [LocalizedDisplayName("Param1", typeof(AdaptiveThreshold))]
         [LocalizedDescription("Description_Param1", typeof(AdaptiveThreshold))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<double> Param1 { get; set; }
 
         /// <summary>

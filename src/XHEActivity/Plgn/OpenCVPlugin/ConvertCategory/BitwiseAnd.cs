@@ -20,27 +20,21 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(BitwiseAnd))]
         [LocalizedDisplayName("Inpath", typeof(BitwiseAnd))]
         [LocalizedDescription("Description_Inpath", typeof(BitwiseAnd))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Inpath { get; set; }
 
         [LocalizedPluginDisplayName("plugin_display_name", typeof(BitwiseAnd))]
         [LocalizedCategory("Main", typeof(BitwiseAnd))]
         [LocalizedDisplayName("Inpath2", typeof(BitwiseAnd))]
         [LocalizedDescription("Description_Inpath2", typeof(BitwiseAnd))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Inpath2 { get; set; }
 
         [LocalizedPluginDisplayName("plugin_display_name", typeof(BitwiseAnd))]
         [LocalizedCategory("Main", typeof(BitwiseAnd))]
         [LocalizedDisplayName("Outpath", typeof(BitwiseAnd))]
         [LocalizedDescription("Description_Outpath", typeof(BitwiseAnd))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Outpath { get; set; }
 
         /// <summary>

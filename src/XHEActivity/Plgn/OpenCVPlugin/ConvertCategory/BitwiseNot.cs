@@ -20,18 +20,14 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(BitwiseNot))]
         [LocalizedDisplayName("Inpath", typeof(BitwiseNot))]
         [LocalizedDescription("Description_Inpath", typeof(BitwiseNot))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Inpath { get; set; }
 
         [LocalizedPluginDisplayName("plugin_display_name", typeof(BitwiseNot))]
         [LocalizedCategory("Main", typeof(BitwiseNot))]
         [LocalizedDisplayName("Outpath", typeof(BitwiseNot))]
         [LocalizedDescription("Description_Outpath", typeof(BitwiseNot))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Outpath { get; set; }
 
         /// <summary>

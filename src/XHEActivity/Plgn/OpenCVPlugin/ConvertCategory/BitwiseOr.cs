@@ -20,9 +20,7 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(BitwiseOr))]
         [LocalizedDisplayName("Inpath", typeof(BitwiseOr))]
         [LocalizedDescription("Description_Inpath", typeof(BitwiseOr))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Inpath { get; set; }
 
         /// <summary>
@@ -32,18 +30,14 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(BitwiseOr))]
         [LocalizedDisplayName("Inpath2", typeof(BitwiseOr))]
         [LocalizedDescription("Description_Inpath2", typeof(BitwiseOr))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Inpath2 { get; set; }
 
         [LocalizedPluginDisplayName("plugin_display_name", typeof(BitwiseOr))]
         [LocalizedCategory("Main", typeof(BitwiseOr))]
         [LocalizedDisplayName("Outpath", typeof(BitwiseOr))]
         [LocalizedDescription("Description_Outpath", typeof(BitwiseOr))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Outpath { get; set; }
 
         /// <summary>

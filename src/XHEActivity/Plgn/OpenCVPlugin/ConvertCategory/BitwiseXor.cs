@@ -20,9 +20,7 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(BitwiseXor))]
         [LocalizedDisplayName("Inpath", typeof(BitwiseXor))]
         [LocalizedDescription("Description_Inpath", typeof(BitwiseXor))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Inpath { get; set; }
 
         /// <summary>
@@ -33,18 +31,14 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(BitwiseXor))]
         [LocalizedDisplayName("Inpath2", typeof(BitwiseXor))]
         [LocalizedDescription("Description_Inpath2", typeof(BitwiseXor))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Inpath2 { get; set; }
 
         [LocalizedPluginDisplayName("plugin_display_name", typeof(BitwiseXor))]
         [LocalizedCategory("Main", typeof(BitwiseXor))]
         [LocalizedDisplayName("Outpath", typeof(BitwiseXor))]
         [LocalizedDescription("Description_Outpath", typeof(BitwiseXor))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Outpath { get; set; }
 
         /// <summary>

@@ -21,27 +21,21 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(Rotate))]
         [LocalizedDisplayName("Inpath", typeof(Rotate))]
         [LocalizedDescription("Description_Inpath", typeof(Rotate))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Inpath { get; set; }
 
         [LocalizedPluginDisplayName("plugin_display_name", typeof(Rotate))]
         [LocalizedCategory("Main", typeof(Rotate))]
         [LocalizedDisplayName("Outpath", typeof(Rotate))]
         [LocalizedDescription("Description_Outpath", typeof(Rotate))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Outpath { get; set; }
 
         [LocalizedPluginDisplayName("plugin_display_name", typeof(Rotate))]
         [LocalizedCategory("Main", typeof(Rotate))]
         [LocalizedDisplayName("Angle", typeof(Rotate))]
         [LocalizedDescription("Description_Angle", typeof(Rotate))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<double> Angle { get; set; }
 
         /// <summary>

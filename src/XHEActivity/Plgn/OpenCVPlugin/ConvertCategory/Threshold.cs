@@ -21,18 +21,14 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(Threshold))]
         [LocalizedDisplayName("Inpath", typeof(Threshold))]
         [LocalizedDescription("Description_Inpath", typeof(Threshold))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Inpath { get; set; }
 
         [LocalizedPluginDisplayName("plugin_display_name", typeof(Threshold))]
         [LocalizedCategory("Main", typeof(Threshold))]
         [LocalizedDisplayName("Outpath", typeof(Threshold))]
         [LocalizedDescription("Description_Outpath", typeof(Threshold))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<string> Outpath { get; set; }
 
         /// <summary>
@@ -43,18 +39,14 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(Threshold))]
         [LocalizedDisplayName("ThresholdVal", typeof(Threshold))]
         [LocalizedDescription("Description_ThresholdVal", typeof(Threshold))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<double> ThresholdVal { get; set; }
 
         [LocalizedPluginDisplayName("plugin_display_name", typeof(Threshold))]
         [LocalizedCategory("Main", typeof(Threshold))]
         [LocalizedDisplayName("MaxValue", typeof(Threshold))]
         [LocalizedDescription("Description_MaxValue", typeof(Threshold))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
         public InArgument<double> MaxValue { get; set; }
 
         /// <summary>
@@ -65,9 +57,7 @@ namespace XHEActivity.Plgn.OpenCVPlugin.ConvertCategory
         [LocalizedCategory("Main", typeof(Threshold))]
         [LocalizedDisplayName("ThresholdType", typeof(Threshold))]
         [LocalizedDescription("Description_ThresholdType", typeof(Threshold))]
-#pragma warning disable 612, 618
         [RequiredArgument]
-#pragma warning restore 612, 618
        
         public InArgument<ThresholdType> ThresholdType { get; set; }
 

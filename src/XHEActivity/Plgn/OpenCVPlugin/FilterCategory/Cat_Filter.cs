@@ -83,7 +83,7 @@ namespace XHEActivity.Plgn.OpenCVPlugin.FilterCategory
         /// </summary>
         public Filter2D()
         {
-            DisplayName = String.Concat(OpenCV.Properties.Resources.plugin_display_name, ":", OpenCV.Properties.Resources.ActivityDisplayName_Filter2D);
+            DisplayName = OpenCV.Properties.Resources.plugin_display_name + ":" + OpenCV.Properties.Resources.ActivityDisplayName_Filter2D;
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace XHEActivity.Plgn.OpenCVPlugin.FilterCategory
         /// </summary>
         public FilterSpeckles()
         {
-            DisplayName = String.Concat(OpenCV.Properties.Resources.plugin_display_name, ":", OpenCV.Properties.Resources.ActivityDisplayName_FilterSpeckles);
+            DisplayName = OpenCV.Properties.Resources.plugin_display_name + ":" + OpenCV.Properties.Resources.ActivityDisplayName_FilterSpeckles;
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace XHEActivity.Plgn.OpenCVPlugin.FilterCategory
         /// </summary>
         public EdgePreservingFilter()
         {
-            DisplayName = String.Concat(OpenCV.Properties.Resources.plugin_display_name, ":", OpenCV.Properties.Resources.ActivityDisplayName_EdgePreservingFilter);
+            DisplayName = OpenCV.Properties.Resources.plugin_display_name + ":" + OpenCV.Properties.Resources.ActivityDisplayName_EdgePreservingFilter;
         }
 
         /// <summary>
@@ -319,7 +319,7 @@ namespace XHEActivity.Plgn.OpenCVPlugin.FilterCategory
         /// </summary>
         public PyrMeanShiftFiltering()
         {
-            DisplayName = String.Concat(OpenCV.Properties.Resources.plugin_display_name, ":", OpenCV.Properties.Resources.ActivityDisplayName_PyrMeanShiftFiltering);
+            DisplayName = OpenCV.Properties.Resources.plugin_display_name + ":" + OpenCV.Properties.Resources.ActivityDisplayName_PyrMeanShiftFiltering;
         }
 
         /// <summary>

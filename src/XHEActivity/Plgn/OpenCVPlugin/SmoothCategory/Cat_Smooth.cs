@@ -87,7 +87,7 @@ namespace XHEActivity.Plgn.OpenCVPlugin.SmoothCategory
         /// </summary>
         public SmoothBlur()
         {
-            DisplayName = String.Concat(OpenCV.Properties.Resources.plugin_display_name, ":", OpenCV.Properties.Resources.ActivityDisplayName_SmoothBlur);
+            DisplayName = OpenCV.Properties.Resources.plugin_display_name + ":" + OpenCV.Properties.Resources.ActivityDisplayName_SmoothBlur;
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace XHEActivity.Plgn.OpenCVPlugin.SmoothCategory
         /// </summary>
         public SmoothGaussian()
         {
-            DisplayName = String.Concat(OpenCV.Properties.Resources.plugin_display_name, ":", OpenCV.Properties.Resources.ActivityDisplayName_SmoothGaussian);
+            DisplayName = OpenCV.Properties.Resources.plugin_display_name + ":" + OpenCV.Properties.Resources.ActivityDisplayName_SmoothGaussian;
         }
 
         /// <summary>
