@@ -26,7 +26,7 @@ namespace Plgn_OpenCV_Object.ViewModels
 	{
 		public OpenCvManagerViewModel()
 		{
-			Commands = typeof(Plgn_OpenCV).GetMethods(BindingFlags.Static | BindingFlags.Public).ToArray().Select(x =>
+			Commands = typeof(Plgn_OpenCV).GetMethods(BindingFlags.Static | BindingFlags.Public).Select(x =>
 			{
 				// The resource key is the method name in title case, so "blur_image" looks up
 				// "ActivityDisplayName_BlurImage". A missing key gives a null display name.
@@ -35,19 +35,19 @@ namespace Plgn_OpenCV_Object.ViewModels
 			SelectCommand = Commands.FirstOrDefault();
 		}
 
-		[GeneratePropertyAttribute]
+		[GenerateProperty]
 		private ImageSource image;
 
-		[GeneratePropertyAttribute]
+		[GenerateProperty]
 		private string sourceImagePath = "";
 
-		[GeneratePropertyAttribute]
+		[GenerateProperty]
 		private string destinationImagePath = "";
 
-		[GeneratePropertyAttribute]
+		[GenerateProperty]
 		private NameDisplayName selectCommand;
 
-		[GeneratePropertyAttribute]
+		[GenerateProperty]
 		private NameDisplayName[] commands = Array.Empty<NameDisplayName>();
 
 		public Dictionary<string,object> Result { get; set; }
@@ -161,7 +161,7 @@ namespace Plgn_OpenCV_Object.ViewModels
 
 			(ParameterInfo parameterInfo, object invokeValue)[] parameterInfos = method.GetParameters().Select(parameterInfo =>
 			{
-				return new ValueTuple<ParameterInfo, object>(parameterInfo,
+				return (parameterInfo,
 				StringObjectConverter.convert_from_string(Result[parameterInfo.Name].ToString(), parameterInfo.ParameterType, true)!);
 			}).ToArray();
 
@@ -207,15 +207,15 @@ namespace Plgn_OpenCV_Object.ViewModels
 				CheckPathExists = ensureExists,
 			};
 
-			string path1 = "";
+			string selectedPath = "";
 
-			if (FileTools.SelectFile(openFileDialog, "", ref path1))
+			if (FileTools.SelectFile(openFileDialog, "", ref selectedPath))
 			{
 				// With ensureExists false, any entered name is accepted, so a new file can be
 				// named for saving.
-				if (File.Exists(path1) || !ensureExists)
+				if (File.Exists(selectedPath) || !ensureExists)
 				{
-					path = path1;
+					path = selectedPath;
 					return true;
 				}
 			}
