@@ -526,21 +526,19 @@ namespace Plgn_OpenCV_Object
                 case "bitwise_and":
                     {
                     // For two-input commands, the second input is read from the key "inpath2" and
-                    // looked up by the parameter name "inpath2", but is held in a local named
-                    // inpath_2. The key, the parameter name and the local must not be confused
-                    // when editing.
+                    // looked up by the parameter name "inpath2".
                     return await Task.Run(async () => {
 
                         string p0 = await FileTools.GetFullPathFromScriptFolder(args["inpath"] == "null" | args["inpath"] == "null!" | args["inpath"] == "NULL" | args["inpath"] == "None" ? null : args["inpath"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("bitwise_and").GetParameters().First(x => x.Name.Equals("inpath")).GetCustomAttribute<FilePathAttribute>());
                         string inpath = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p0);
                         // The second input gets the same sentinel-to-null handling as the first.
                         string p1 = await FileTools.GetFullPathFromScriptFolder(args["inpath2"] == "null" | args["inpath2"] == "null!" | args["inpath2"] == "NULL" | args["inpath2"] == "None" ? null : args["inpath2"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("bitwise_and").GetParameters().First(x => x.Name.Equals("inpath2")).GetCustomAttribute<FilePathAttribute>());
-                        string inpath_2 = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p1);
+                        string inpath2 = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p1);
                         string p2 = await FileTools.GetFullPathFromScriptFolder(args["outpath"] == "null" | args["outpath"] == "null!" | args["outpath"] == "NULL" | args["outpath"] == "None" ? null : args["outpath"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("bitwise_and").GetParameters().First(x => x.Name.Equals("outpath")).GetCustomAttribute<FilePathAttribute>());
                         string outpath = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p2);
                             
                         // The paths are passed in the order first input, second input, output.
-                        return Plgn_OpenCV.bitwise_and(inpath, inpath_2, outpath);
+                        return Plgn_OpenCV.bitwise_and(inpath, inpath2, outpath);
                     
                     }).ContinueWith(x => XHEPluginsCommon.StringObjectConverter.convert_to_string<bool>(x.Result));
 
@@ -568,11 +566,11 @@ namespace Plgn_OpenCV_Object
                         string p0 = await FileTools.GetFullPathFromScriptFolder(args["inpath"] == "null" | args["inpath"] == "null!" | args["inpath"] == "NULL" | args["inpath"] == "None" ? null : args["inpath"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("bitwise_or").GetParameters().First(x => x.Name.Equals("inpath")).GetCustomAttribute<FilePathAttribute>());
                         string inpath = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p0);
                         string p1 = await FileTools.GetFullPathFromScriptFolder(args["inpath2"] == "null" | args["inpath2"] == "null!" | args["inpath2"] == "NULL" | args["inpath2"] == "None" ? null : args["inpath2"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("bitwise_or").GetParameters().First(x => x.Name.Equals("inpath2")).GetCustomAttribute<FilePathAttribute>());
-                        string inpath_2 = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p1);
+                        string inpath2 = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p1);
                         string p2 = await FileTools.GetFullPathFromScriptFolder(args["outpath"] == "null" | args["outpath"] == "null!" | args["outpath"] == "NULL" | args["outpath"] == "None" ? null : args["outpath"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("bitwise_or").GetParameters().First(x => x.Name.Equals("outpath")).GetCustomAttribute<FilePathAttribute>());
                         string outpath = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p2);
                             
-                        return Plgn_OpenCV.bitwise_or(inpath, inpath_2, outpath);
+                        return Plgn_OpenCV.bitwise_or(inpath, inpath2, outpath);
                     
                     }).ContinueWith(x => XHEPluginsCommon.StringObjectConverter.convert_to_string<bool>(x.Result));
 
@@ -585,11 +583,11 @@ namespace Plgn_OpenCV_Object
                         string p0 = await FileTools.GetFullPathFromScriptFolder(args["inpath"] == "null" | args["inpath"] == "null!" | args["inpath"] == "NULL" | args["inpath"] == "None" ? null : args["inpath"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("bitwise_xor").GetParameters().First(x => x.Name.Equals("inpath")).GetCustomAttribute<FilePathAttribute>());
                         string inpath = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p0);
                         string p1 = await FileTools.GetFullPathFromScriptFolder(args["inpath2"] == "null" | args["inpath2"] == "null!" | args["inpath2"] == "NULL" | args["inpath2"] == "None" ? null : args["inpath2"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("bitwise_xor").GetParameters().First(x => x.Name.Equals("inpath2")).GetCustomAttribute<FilePathAttribute>());
-                        string inpath_2 = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p1);
+                        string inpath2 = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p1);
                         string p2 = await FileTools.GetFullPathFromScriptFolder(args["outpath"] == "null" | args["outpath"] == "null!" | args["outpath"] == "NULL" | args["outpath"] == "None" ? null : args["outpath"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("bitwise_xor").GetParameters().First(x => x.Name.Equals("outpath")).GetCustomAttribute<FilePathAttribute>());
                         string outpath = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p2);
                             
-                        return Plgn_OpenCV.bitwise_xor(inpath, inpath_2, outpath);
+                        return Plgn_OpenCV.bitwise_xor(inpath, inpath2, outpath);
                     
                     }).ContinueWith(x => XHEPluginsCommon.StringObjectConverter.convert_to_string<bool>(x.Result));
 
@@ -671,11 +669,11 @@ namespace Plgn_OpenCV_Object
                         string p0 = await FileTools.GetFullPathFromScriptFolder(args["inpath"] == "null" | args["inpath"] == "null!" | args["inpath"] == "NULL" | args["inpath"] == "None" ? null : args["inpath"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("hconcat").GetParameters().First(x => x.Name.Equals("inpath")).GetCustomAttribute<FilePathAttribute>());
                         string inpath = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p0);
                         string p1 = await FileTools.GetFullPathFromScriptFolder(args["inpath2"] == "null" | args["inpath2"] == "null!" | args["inpath2"] == "NULL" | args["inpath2"] == "None" ? null : args["inpath2"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("hconcat").GetParameters().First(x => x.Name.Equals("inpath2")).GetCustomAttribute<FilePathAttribute>());
-                        string inpath_2 = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p1);
+                        string inpath2 = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p1);
                         string p2 = await FileTools.GetFullPathFromScriptFolder(args["outpath"] == "null" | args["outpath"] == "null!" | args["outpath"] == "NULL" | args["outpath"] == "None" ? null : args["outpath"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("hconcat").GetParameters().First(x => x.Name.Equals("outpath")).GetCustomAttribute<FilePathAttribute>());
                         string outpath = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p2);
                             
-                        return Plgn_OpenCV.hconcat(inpath, inpath_2, outpath);
+                        return Plgn_OpenCV.hconcat(inpath, inpath2, outpath);
                     
                     }).ContinueWith(x => XHEPluginsCommon.StringObjectConverter.convert_to_string<bool>(x.Result));
 
@@ -688,11 +686,11 @@ namespace Plgn_OpenCV_Object
                         string p0 = await FileTools.GetFullPathFromScriptFolder(args["inpath"] == "null" | args["inpath"] == "null!" | args["inpath"] == "NULL" | args["inpath"] == "None" ? null : args["inpath"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("vconcat").GetParameters().First(x => x.Name.Equals("inpath")).GetCustomAttribute<FilePathAttribute>());
                         string inpath = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p0);
                         string p1 = await FileTools.GetFullPathFromScriptFolder(args["inpath2"] == "null" | args["inpath2"] == "null!" | args["inpath2"] == "NULL" | args["inpath2"] == "None" ? null : args["inpath2"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("vconcat").GetParameters().First(x => x.Name.Equals("inpath2")).GetCustomAttribute<FilePathAttribute>());
-                        string inpath_2 = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p1);
+                        string inpath2 = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p1);
                         string p2 = await FileTools.GetFullPathFromScriptFolder(args["outpath"] == "null" | args["outpath"] == "null!" | args["outpath"] == "NULL" | args["outpath"] == "None" ? null : args["outpath"], PluginBase._Connector, typeof(Work.Plgn_OpenCV).GetMethod("vconcat").GetParameters().First(x => x.Name.Equals("outpath")).GetCustomAttribute<FilePathAttribute>());
                         string outpath = XHEPluginsCommon.StringObjectConverter.convert_from_string<string>(p2);
                             
-                        return Plgn_OpenCV.vconcat(inpath, inpath_2, outpath);
+                        return Plgn_OpenCV.vconcat(inpath, inpath2, outpath);
                     
                     }).ContinueWith(x => XHEPluginsCommon.StringObjectConverter.convert_to_string<bool>(x.Result));
 
