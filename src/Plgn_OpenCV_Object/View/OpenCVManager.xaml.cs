@@ -26,8 +26,8 @@ namespace Plgn_OpenCV_Object.View
             // current panel and Result.
             if ( e.AddedItems.Count == 0 ) return;
             // This throws InvalidCastException if the list holds items other than NameDisplayName.
-            var tagName = ( (OpenCV.ViewModels.NameDisplayName)e.AddedItems[0] ).Name;
-            var settingsItems = viewModel.GetSettingItems(tagName);
+            var commandName = ( (OpenCV.ViewModels.NameDisplayName)e.AddedItems[0] ).Name;
+            var settingsItems = viewModel.GetSettingItems(commandName);
             var dictionaryFields = new Dictionary<string , object>();
             TemplateBuild.FillPanel(parametersTemplate , settingsItems , false , dictionaryFields , out _);
             // Each selection hands over a new dictionary, so values entered for the previous
